@@ -184,8 +184,7 @@ namespace UnityEngine
 
         static bool Runs(Component c)
         {
-            Behaviour b = c as Behaviour;
-            return !c.destroyed && c.awoken && c.gameObject.live && c.gameObject.activeInHierarchy && (b == null || b.enabled);
+            return !c.destroyed && c.awoken && c.gameObject.live && c.gameObject.activeInHierarchy && (!(c is Behaviour) || ((Behaviour)c).enabled);
         }
 
         internal static void AwakeTree(GameObject go)
@@ -327,8 +326,7 @@ namespace UnityEngine
                 return;
             }
             obj.destroyed = true;
-            GameObject go = obj as GameObject;
-            if (go != null)
+            if (obj is GameObject go)
             {
                 foreach (Component c in go.components)
                 {

@@ -31,6 +31,29 @@ namespace UnityEngine
             Engine.Destroy(obj, t);
         }
 
+        /// <summary>A destroyed object compares equal to null, as in the engine.</summary>
+        public static bool operator ==(Object a, Object b)
+        {
+            bool aNull = (object)a == null || a.destroyed;
+            bool bNull = (object)b == null || b.destroyed;
+            return aNull || bNull ? aNull && bNull : ReferenceEquals(a, b);
+        }
+
+        public static bool operator !=(Object a, Object b)
+        {
+            return !(a == b);
+        }
+
+        public override bool Equals(object other)
+        {
+            return ReferenceEquals(this, other);
+        }
+
+        public override int GetHashCode()
+        {
+            return base.GetHashCode();
+        }
+
         internal Object ShallowCopy()
         {
             return (Object)MemberwiseClone();
