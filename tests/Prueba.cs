@@ -8,7 +8,7 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// Each test starts on an empty scene, with a fixed seed and a save folder of its own. The builders
+/// Each test starts on an empty scene, with a fixed seed and no save file. The builders
 /// lay out objects as the game's scenes and prefabs hold them, tagged as the scripts look them up.
 /// </summary>
 public abstract class Prueba
@@ -21,7 +21,8 @@ public abstract class Prueba
     {
         Engine.Reset();
         Random.InitState(7);
-        Application.persistentDataPath = Directory.CreateTempSubdirectory().FullName;
+        Application.persistentDataPath = Path.Combine(System.AppContext.BaseDirectory, "guardado");
+        File.Delete(Path.Combine(Application.persistentDataPath, "datos.dat"));
     }
 
     protected static GameObject Objeto(string name, string tag = "Untagged", Transform parent = null)
