@@ -123,7 +123,15 @@ public class SistemaTurnos : MonoBehaviour
         bool humano = aPlayers || Multijugador;
         for (int k = 0; k < lado.Count; k++)
         {
-            int i = aPlayers ? indicePlayer = (indicePlayer + 1) % lado.Count : indiceEnemigo = (indiceEnemigo + 1) % lado.Count;
+            if (aPlayers)
+            {
+                indicePlayer = (indicePlayer + 1) % lado.Count;
+            }
+            else
+            {
+                indiceEnemigo = (indiceEnemigo + 1) % lado.Count;
+            }
+            int i = aPlayers ? indicePlayer : indiceEnemigo;
             if (humano)
             {
                 DisparoPlayer unidad = lado[i].GetComponent<DisparoPlayer>();

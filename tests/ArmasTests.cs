@@ -45,6 +45,13 @@ public class ArmasTests : Prueba
         Engine.Run(0.4f);
         Assert.True(turnos.corrutinaOn);
         Assert.Null(Vivo("Bala"));
+
+        turnos.Multijugador = true;
+        DisparoPlayer rival = Unidad("Enemy");
+        Engine.Collide(Lanzar(dardo), rival.gameObject);
+        Assert.True(rival.dormido);
+        Assert.Equal(98f, rival.vida);
+        Assert.True(Anim(rival).GetBool("Daño"));
     }
 
     [Fact]

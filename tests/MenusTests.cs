@@ -155,6 +155,14 @@ public class MenuJobsTests : Prueba
         Engine.Run(1f);
         Assert.Equal(-1, UnityEngine.SceneManagement.SceneManager.GetActiveScene().buildIndex);
         Assert.Contains("play.google.com", Application.openedURLs[0]);
+
+        Color32[] colores = { new Color32(236, 102, 102, 255), new Color32(47, 109, 255, 255), new Color32(111, 199, 112, 255),
+            new Color32(171, 182, 195, 255), new Color32(255, 222, 14, 255) };
+        for (int c = 0; c < 5; c++)
+        {
+            Engine.Reset();
+            Assert.Equal((Color)colores[c], Misiones(1, c).GetComponentInChildren<Button>().image.color);
+        }
     }
 
     [Fact]

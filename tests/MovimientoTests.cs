@@ -97,4 +97,20 @@ public class MovimientoTests : Prueba
         Assert.Equal(Vector3.zero, unidad.transform.position);
         Assert.Equal(Vector2.zero, unidad.GetComponent<Rigidbody2D>().velocity);
     }
+
+    [Fact]
+    public void InMultiplayerTheOtherSidesUnitWalksOnItsTurn()
+    {
+        turnos.Multijugador = true;
+        DisparoPlayer rival = Unidad("Enemy", 5f);
+        Engine.Collide(rival.gameObject, suelo);
+        turnos.FuncionCorrutina();
+        Engine.Run(turnos.esperaTurno + 0.1f);
+        rival.armaEnMano = true;
+        mover.pulsarIZ();
+        Engine.Run(1.5f);
+        Assert.False(rival.armaEnMano);
+        Assert.True(rival.transform.position.x < 4f);
+        Assert.Equal(0f, unidad.transform.position.x);
+    }
 }
