@@ -73,10 +73,6 @@ namespace UnityEngine
         /// <summary>A prefab kept by the host as a template: never awakened, updated or found.</summary>
         internal bool template;
 
-        public GameObject() : this("New Game Object")
-        {
-        }
-
         public GameObject(string name)
         {
             this.name = name;

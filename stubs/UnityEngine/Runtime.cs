@@ -15,8 +15,6 @@ namespace UnityEngine
         public static float timeScale = 1f;
 
         public static float fixedDeltaTime = 0.02f;
-
-        public static float time { get { return (float)Engine.now; } }
     }
 
     public static class Random
