@@ -25,8 +25,7 @@ public class DestroyBalls : MonoBehaviour
     void Update()
     {  
 
-        // A shot that's still alive after timeMax seconds calls BotonTurno on every frame from
-        // then on, until it is destroyed.
+        // A shot that's still alive after timeMax seconds calls BotonTurno once and is removed.
         if(crono < timeMax)
         {
             crono = crono + 1 * Time.deltaTime;
@@ -34,6 +33,7 @@ public class DestroyBalls : MonoBehaviour
         else
         {
             scriptTurn.BotonTurno();
+            Destroy(this.gameObject);
         }
         
         // After numChoques hits on anything, play the burst or sound effect, end the turn and

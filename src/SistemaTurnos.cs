@@ -33,9 +33,15 @@ public class SistemaTurnos : MonoBehaviour
     public GameObject botonGranada;
     public GameObject botonUp;
     public GameObject botonDown;
+    public AmmoAdmin ammoadmin;
 
     int indicePlayer = -1;
     int indiceEnemigo = -1;
+
+    void Awake()
+    {
+        ammoadmin = GameObject.FindGameObjectWithTag("ammoadmin").GetComponent<AmmoAdmin>();
+    }
 
     void Start()
     {
@@ -141,6 +147,7 @@ public class SistemaTurnos : MonoBehaviour
                     continue;
                 }
                 unidad.turno = true;
+                ammoadmin.updateammo(unidad);
             }
             else
             {

@@ -5,11 +5,6 @@ using Xunit;
 /// <summary>Jobs 5 to 9: sedative dart, healing shrapnel, radio missile, supply crates, airdrop.</summary>
 public class ArmasTests : Prueba
 {
-    static GameObject Lanzar(Component prefab)
-    {
-        return Object.Instantiate(prefab.gameObject, Vector3.zero, Quaternion.identity);
-    }
-
     [Fact]
     public void DartPutsTheUnitToSleepOrEndsTheTurnUnhit()
     {
@@ -182,28 +177,22 @@ public class ArmasTests : Prueba
         DisparoPlayer unidad = Unidad();
         DisparoPlayer rival = Unidad("Enemy");
         GameObject caja = PrefabCaja();
-        Engine.Frame();
         foreach (DisparoPlayer u in new[] { unidad, rival })
         {
             u.grenadeamount = u.precisionamount = u.rayoamount = u.venenoamount = u.granadafuerteamount = u.sedanteamount = 3;
             u.missilamount = u.radiomissilamount = u.napalmamount = u.curacionamount = u.paintamount = u.multipleamount = 3;
         }
-        foreach (Text t in ammo.GetComponentsInChildren<Text>(true))
-        {
-            t.transform.parent.gameObject.SetActive(true);
-        }
-        Engine.Collide(Lanzar(caja.transform), unidad.gameObject);
-        Assert.InRange(Municiones(unidad), 37, 38);
+        rival.GranadaRecogidas = rival.GranadaPrecisionRecogida = rival.RayoReocida = rival.VenenoRecogido = rival.GranadaFuerteRecogida = true;
+        rival.SedanteRecogida = rival.MisilRecogido = rival.RadioMisilRecogido = rival.NapalRecogido = rival.GranadaCurativaRecogida = true;
+        rival.RefuerzosRecogidos = rival.MultipleRecogida = true;
         Engine.Frame();
+        Engine.Collide(Lanzar(caja.transform), unidad.gameObject);
+        Assert.InRange(Municiones(unidad), 34, 35);
 
-        unidad.turno = false;
-        rival.turno = true;
-        foreach (Text t in ammo.GetComponentsInChildren<Text>())
-        {
-            t.transform.parent.gameObject.SetActive(false);
-        }
+        turnos.BotonTurno();
+        Engine.Run(turnos.esperaTurno + 0.1f);
         Engine.Collide(Lanzar(caja.transform), rival.gameObject);
-        Assert.InRange(Municiones(rival), 34, 35);
+        Assert.InRange(Municiones(rival), 37, 38);
     }
 
     [Fact]

@@ -79,7 +79,11 @@ public class MovimientoTests : Prueba
     public void NothingMovesOffTheGroundOffTurnOrDuringATurnChange()
     {
         Computadora();
+        GameObject bala = Suelo();
+        Engine.Collide(bala, unidad.gameObject);
+        Object.Destroy(bala);
         Engine.Separate(unidad.gameObject, suelo);
+        Engine.Frame();
         mover.pulsarDE();
         mover.Salto();
         Engine.Run(1f);

@@ -49,6 +49,11 @@ public abstract class Prueba
         return go.AddComponent<T>();
     }
 
+    protected static GameObject Lanzar(Component prefab)
+    {
+        return Object.Instantiate(prefab.gameObject, Vector3.zero, Quaternion.identity);
+    }
+
     protected static GameObject Vivo(string tag)
     {
         return GameObject.FindGameObjectWithTag(tag);
@@ -84,7 +89,6 @@ public abstract class Prueba
             {
                 GameObject boton = Objeto(campo.Name, "Untagged", ammo.transform);
                 Objeto("Text", "Untagged", boton.transform).AddComponent<Text>();
-                boton.SetActive(false);
                 campo.SetValue(ammo, boton);
             }
         }

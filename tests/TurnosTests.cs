@@ -112,7 +112,7 @@ public class TurnosTests : Prueba
         Batalla();
         DisparoPlayer unidad = Unidad();
         Engine.Frame();
-        GameObject bala = Object.Instantiate(Prefab<DestroyBalls>("Bala").gameObject, Vector3.up, Quaternion.identity);
+        GameObject bala = Lanzar(Prefab<DestroyBalls>("Bala"));
         Engine.Collide(bala, unidad.gameObject);
         Assert.Equal(95f, unidad.vida);
         Assert.True(Anim(unidad).GetBool("Daño"));
@@ -132,8 +132,8 @@ public class TurnosTests : Prueba
         oculto.Camuflaje = true;
         Engine.Frame();
         DestroyBalls prefab = Prefab<DestroyBalls>();
-        Engine.Collide(Object.Instantiate(prefab.gameObject, Vector3.zero, Quaternion.identity), visible.gameObject);
-        Engine.Collide(Object.Instantiate(prefab.gameObject, Vector3.zero, Quaternion.identity), oculto.gameObject);
+        Engine.Collide(Lanzar(prefab), visible.gameObject);
+        Engine.Collide(Lanzar(prefab), oculto.gameObject);
         Assert.Equal(95f, visible.vida);
         Assert.Equal(97.5f, oculto.vida);
         Assert.False(oculto.Camuflaje);
@@ -143,7 +143,7 @@ public class TurnosTests : Prueba
         Batalla(true);
         DisparoPlayer rival = Unidad("Enemy");
         Engine.Frame();
-        Engine.Collide(Object.Instantiate(Prefab<DestroyBalls>().gameObject, Vector3.zero, Quaternion.identity), rival.gameObject);
+        Engine.Collide(Lanzar(Prefab<DestroyBalls>()), rival.gameObject);
         Assert.Equal(95f, rival.vida);
         Assert.True(Anim(rival).GetBool("Daño"));
     }
@@ -164,8 +164,8 @@ public class TurnosTests : Prueba
         bala.sonidoBala = Engine.Prefab("Sonido");
         bala.sonidoBala.tag = "Respawn";
         Engine.Frame();
-        GameObject tiro = Object.Instantiate(bellota.gameObject, Vector3.zero, Quaternion.identity);
-        GameObject otro = Object.Instantiate(bala.gameObject, Vector3.zero, Quaternion.identity);
+        GameObject tiro = Lanzar(bellota);
+        GameObject otro = Lanzar(bala);
         for (int i = 0; i < 3; i++)
         {
             Engine.Collide(tiro, suelo);
@@ -184,11 +184,14 @@ public class TurnosTests : Prueba
         Assert.True(turnos.corrutinaOn);
 
         Engine.Run(turnos.esperaTurno + 0.1f);
-        Object.Instantiate(bala.gameObject, Vector3.zero, Quaternion.identity);
+        Lanzar(bala);
         Engine.Run(14.5f);
         Assert.False(turnos.corrutinaOn);
         Engine.Run(0.6f);
         Assert.True(turnos.corrutinaOn);
+        Assert.Null(Vivo("Bala"));
+        Engine.Run(turnos.esperaTurno + 0.5f);
+        Assert.False(turnos.corrutinaOn);
     }
 
     [Fact]

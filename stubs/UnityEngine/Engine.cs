@@ -28,6 +28,7 @@ namespace UnityEngine
         static readonly List<Pending> invokes = new List<Pending>();
         static readonly List<Coroutine> coroutines = new List<Coroutine>();
         static readonly List<KeyValuePair<Object, double>> destroys = new List<KeyValuePair<Object, double>>();
+        static readonly List<KeyValuePair<GameObject, GameObject>> contacts = new List<KeyValuePair<GameObject, GameObject>>();
         static readonly Dictionary<KeyValuePair<Type, string>, MethodInfo> methods = new Dictionary<KeyValuePair<Type, string>, MethodInfo>();
         const BindingFlags Members = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
 
@@ -38,6 +39,7 @@ namespace UnityEngine
             invokes.Clear();
             coroutines.Clear();
             destroys.Clear();
+            contacts.Clear();
             running = false;
             now = 0;
             frame = 0;
@@ -130,6 +132,7 @@ namespace UnityEngine
                     }
                 }
             }
+            EndContacts();
         }
 
         /// <summary>Frames of the given step until that many seconds have passed.</summary>
@@ -143,11 +146,12 @@ namespace UnityEngine
         }
 
         /// <summary>A contact between two objects that each have an enabled collider:
-        /// OnCollisionEnter2D on both, each told of the other.</summary>
+        /// OnCollisionEnter2D on both, each told of the other. It lasts until Separate.</summary>
         public static void Collide(GameObject a, GameObject b)
         {
             if (Solid(a) && Solid(b))
             {
+                contacts.Add(new KeyValuePair<GameObject, GameObject>(a, b));
                 a.SendMessage("OnCollisionEnter2D", new Collision2D(b));
                 b.SendMessage("OnCollisionEnter2D", new Collision2D(a));
             }
@@ -156,8 +160,34 @@ namespace UnityEngine
         /// <summary>The end of a contact: OnCollisionExit2D on both.</summary>
         public static void Separate(GameObject a, GameObject b)
         {
-            a.SendMessage("OnCollisionExit2D", new Collision2D(b));
-            b.SendMessage("OnCollisionExit2D", new Collision2D(a));
+            if (contacts.Remove(new KeyValuePair<GameObject, GameObject>(a, b)) || contacts.Remove(new KeyValuePair<GameObject, GameObject>(b, a)))
+            {
+                a.SendMessage("OnCollisionExit2D", new Collision2D(b));
+                b.SendMessage("OnCollisionExit2D", new Collision2D(a));
+            }
+        }
+
+        /// <summary>A contact whose object is destroyed or whose collider is disabled ends: the other
+        /// side gets OnCollisionExit2D, as the engine's 2D physics calls back on disable.</summary>
+        static void EndContacts()
+        {
+            foreach (KeyValuePair<GameObject, GameObject> c in contacts.ToArray())
+            {
+                bool a = Solid(c.Key);
+                bool b = Solid(c.Value);
+                if (!a || !b)
+                {
+                    contacts.Remove(c);
+                    if (a)
+                    {
+                        c.Key.SendMessage("OnCollisionExit2D", new Collision2D(c.Value));
+                    }
+                    if (b)
+                    {
+                        c.Value.SendMessage("OnCollisionExit2D", new Collision2D(c.Key));
+                    }
+                }
+            }
         }
 
         /// <summary>A click: the button is selected in the EventSystem, then its onClick runs.</summary>
@@ -172,6 +202,10 @@ namespace UnityEngine
 
         static bool Solid(GameObject go)
         {
+            if (go.destroyed)
+            {
+                return false;
+            }
             foreach (Component c in go.components)
             {
                 if (c is Collider2D && ((Collider2D)c).enabled)
