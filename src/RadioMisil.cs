@@ -50,11 +50,11 @@ public class RadioMisil : MonoBehaviour
         // dir 0 flies toward negative local x; any other value flies toward positive x.
         if (dir == 0)
         {
-            transform.Translate(transform.right *-bulletSpeed * Time.deltaTime);
+            transform.Translate(Vector3.right *-bulletSpeed * Time.deltaTime);
         }
         else
         {
-            transform.Translate(transform.right * bulletSpeed* Time.deltaTime);
+            transform.Translate(Vector3.right * bulletSpeed* Time.deltaTime);
         }
 
         
@@ -118,9 +118,9 @@ public class RadioMisil : MonoBehaviour
         if (!explot)
         {
             
-            // Rotating about the x axis by angle degrees, default 10 per click; RotateDown turns
-            // by the opposite sign.
-            transform.Rotate(Vector3.right * -angle);
+            // Rotating about the z axis by angle degrees, default 10 per click, raises the flight
+            // of a dir 0 missile; RotateDown turns by the opposite sign.
+            transform.Rotate(Vector3.forward * -angle);
 
 
         }
@@ -132,7 +132,7 @@ public class RadioMisil : MonoBehaviour
         if (!explot)
         {
             
-            transform.Rotate(Vector3.right * angle);
+            transform.Rotate(Vector3.forward * angle);
         }
     }
 
