@@ -111,12 +111,12 @@ public class SAveManager: MonoBehaviour
         if (File.Exists(rutaarchivo))
         {
 
-            StreamReader file = File.OpenText(rutaarchivo);
+            using StreamReader file = File.OpenText(rutaarchivo);
             // The read order must match the write order in Guardar: progress first, names second.
             objetoguardado save = JsonUtility.FromJson<objetoguardado>(file.ReadLine());
             objt = save;
             nombresguardado name = JsonUtility.FromJson<nombresguardado>(file.ReadLine());
-            names = name;
+            names = name ?? new nombresguardado(name1, name2, name3, name4);
 
             file.Close();
 

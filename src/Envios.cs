@@ -100,9 +100,9 @@ public class Envios : MonoBehaviour
                                 coll.gameObject.GetComponent<DisparoPlayer>().grenadeamount = numerodemuniciones;
                             }
 
-                            // The loop runs numerodemuniciones + 1 times, so 2 or 3 icons appear
-                            // per pickup.
-                            for (int i = 0; i <= numerodemuniciones; i++)
+                            // The loop runs numerodemuniciones times, so one icon appears per
+                            // unit picked up.
+                            for (int i = 0; i < numerodemuniciones; i++)
                             {
                                 Instantiate(Granada, transform.position, Quaternion.identity);
                             }
@@ -126,7 +126,7 @@ public class Envios : MonoBehaviour
                                 coll.gameObject.GetComponent<DisparoPlayer>().precisionamount = numerodemuniciones;
                             }
 
-                            for (int i = 0; i <= numerodemuniciones; i++)
+                            for (int i = 0; i < numerodemuniciones; i++)
                             {
                                 Instantiate(Precision, transform.position, Quaternion.identity);
                             }
@@ -146,7 +146,7 @@ public class Envios : MonoBehaviour
                                 coll.gameObject.GetComponent<DisparoPlayer>().rayoamount = numerodemuniciones;
                             }
 
-                            for (int i = 0; i <= numerodemuniciones; i++)
+                            for (int i = 0; i < numerodemuniciones; i++)
                             {
                                 Instantiate(Rayo, transform.position, Quaternion.identity);
                             }
@@ -166,7 +166,7 @@ public class Envios : MonoBehaviour
                                 coll.gameObject.GetComponent<DisparoPlayer>().venenoamount = numerodemuniciones;
                             }
 
-                            for (int i = 0; i <= numerodemuniciones; i++)
+                            for (int i = 0; i < numerodemuniciones; i++)
                             {
                                 Instantiate(Veneno, transform.position, Quaternion.identity);
                             }
@@ -188,7 +188,7 @@ public class Envios : MonoBehaviour
                                 coll.gameObject.GetComponent<DisparoPlayer>().granadafuerteamount = numerodemuniciones;
                             }
 
-                            for (int i = 0; i <= numerodemuniciones; i++)
+                            for (int i = 0; i < numerodemuniciones; i++)
                             {
                                 Instantiate(GranExpl, transform.position, Quaternion.identity);
                             }
@@ -208,7 +208,7 @@ public class Envios : MonoBehaviour
                                 coll.gameObject.GetComponent<DisparoPlayer>().sedanteamount = numerodemuniciones;
                             }
 
-                            for (int i = 0; i <= numerodemuniciones; i++)
+                            for (int i = 0; i < numerodemuniciones; i++)
                             {
                                 Instantiate(Sedante, transform.position, Quaternion.identity);
                             }
@@ -227,7 +227,7 @@ public class Envios : MonoBehaviour
                                 coll.gameObject.GetComponent<DisparoPlayer>().missilamount = numerodemuniciones;
                             }
 
-                            for (int i = 0; i <= numerodemuniciones; i++)
+                            for (int i = 0; i < numerodemuniciones; i++)
                             {
                                 Instantiate(Misil, transform.position, Quaternion.identity);
                             }
@@ -247,7 +247,7 @@ public class Envios : MonoBehaviour
                                 coll.gameObject.GetComponent<DisparoPlayer>().radiomissilamount = numerodemuniciones;
                             }
 
-                            for (int i = 0; i <= numerodemuniciones; i++)
+                            for (int i = 0; i < numerodemuniciones; i++)
                             {
                                 Instantiate(RadioMisil, transform.position, Quaternion.identity);
                             }
@@ -268,7 +268,7 @@ public class Envios : MonoBehaviour
                                 coll.gameObject.GetComponent<DisparoPlayer>().napalmamount = numerodemuniciones;
                             }
 
-                            for (int i = 0; i <= numerodemuniciones; i++)
+                            for (int i = 0; i < numerodemuniciones; i++)
                             {
                                 Instantiate(Napal, transform.position, Quaternion.identity);
                             }
@@ -288,7 +288,7 @@ public class Envios : MonoBehaviour
                                 coll.gameObject.GetComponent<DisparoPlayer>().curacionamount = numerodemuniciones;
                             }
 
-                            for (int i = 0; i <= numerodemuniciones; i++)
+                            for (int i = 0; i < numerodemuniciones; i++)
                             {
                                 Instantiate(Curativa, transform.position, Quaternion.identity);
                             }
@@ -310,7 +310,7 @@ public class Envios : MonoBehaviour
                                 coll.gameObject.GetComponent<DisparoPlayer>().paintamount = numerodemuniciones;
                             }
 
-                            for (int i = 0; i <= numerodemuniciones; i++)
+                            for (int i = 0; i < numerodemuniciones; i++)
                             {
                                 Instantiate(Refuerzos, transform.position, Quaternion.identity);
                             }
@@ -330,7 +330,7 @@ public class Envios : MonoBehaviour
                                 coll.gameObject.GetComponent<DisparoPlayer>().multipleamount = numerodemuniciones;
                             }
 
-                            for (int i = 0; i <= numerodemuniciones; i++)
+                            for (int i = 0; i < numerodemuniciones; i++)
                             {
                                 Instantiate(Multiple, transform.position, Quaternion.identity);
                             }
@@ -366,8 +366,8 @@ public class Envios : MonoBehaviour
                                 coll.gameObject.GetComponent<DisparoPlayer>().grenadeamount = numerodemuniciones;
                             }
 
-                            // Spawns 2 or 3 icons, one more than the units granted.
-                            for (int i = 0; i <= numerodemuniciones; i++)
+                            // Spawns 1 or 2 icons, one per unit granted.
+                            for (int i = 0; i < numerodemuniciones; i++)
                             {
                                 Instantiate(Granada, transform.position, Quaternion.identity);
                             }
@@ -388,7 +388,7 @@ public class Envios : MonoBehaviour
                                 coll.gameObject.GetComponent<DisparoPlayer>().precisionamount = numerodemuniciones;
                             }
 
-                            for (int i = 0; i <= numerodemuniciones; i++)
+                            for (int i = 0; i < numerodemuniciones; i++)
                             {
                                 Instantiate(Precision, transform.position, Quaternion.identity);
                             }
@@ -408,7 +408,7 @@ public class Envios : MonoBehaviour
                                 coll.gameObject.GetComponent<DisparoPlayer>().rayoamount = numerodemuniciones;
                             }
 
-                            for (int i = 0; i <= numerodemuniciones; i++)
+                            for (int i = 0; i < numerodemuniciones; i++)
                             {
                                 Instantiate(Rayo, transform.position, Quaternion.identity);
                             }
@@ -428,7 +428,7 @@ public class Envios : MonoBehaviour
                                 coll.gameObject.GetComponent<DisparoPlayer>().venenoamount = numerodemuniciones;
                             }
 
-                            for (int i = 0; i <= numerodemuniciones; i++)
+                            for (int i = 0; i < numerodemuniciones; i++)
                             {
                                 Instantiate(Veneno, transform.position, Quaternion.identity);
                             }
@@ -448,7 +448,7 @@ public class Envios : MonoBehaviour
                                 coll.gameObject.GetComponent<DisparoPlayer>().granadafuerteamount = numerodemuniciones;
                             }
 
-                            for (int i = 0; i <= numerodemuniciones; i++)
+                            for (int i = 0; i < numerodemuniciones; i++)
                             {
                                 Instantiate(GranExpl, transform.position, Quaternion.identity);
                             }
@@ -468,7 +468,7 @@ public class Envios : MonoBehaviour
                                 coll.gameObject.GetComponent<DisparoPlayer>().sedanteamount = numerodemuniciones;
                             }
 
-                            for (int i = 0; i <= numerodemuniciones; i++)
+                            for (int i = 0; i < numerodemuniciones; i++)
                             {
                                 Instantiate(Sedante, transform.position, Quaternion.identity);
                             }
@@ -487,7 +487,7 @@ public class Envios : MonoBehaviour
                                 coll.gameObject.GetComponent<DisparoPlayer>().missilamount = numerodemuniciones;
                             }
 
-                            for (int i = 0; i <= numerodemuniciones; i++)
+                            for (int i = 0; i < numerodemuniciones; i++)
                             {
                                 Instantiate(Misil, transform.position, Quaternion.identity);
                             }
@@ -507,7 +507,7 @@ public class Envios : MonoBehaviour
                                 coll.gameObject.GetComponent<DisparoPlayer>().radiomissilamount = numerodemuniciones;
                             }
 
-                            for (int i = 0; i <= numerodemuniciones; i++)
+                            for (int i = 0; i < numerodemuniciones; i++)
                             {
                                 Instantiate(RadioMisil, transform.position, Quaternion.identity);
                             }
@@ -528,7 +528,7 @@ public class Envios : MonoBehaviour
                                 coll.gameObject.GetComponent<DisparoPlayer>().napalmamount = numerodemuniciones;
                             }
 
-                            for (int i = 0; i <= numerodemuniciones; i++)
+                            for (int i = 0; i < numerodemuniciones; i++)
                             {
                                 Instantiate(Napal, transform.position, Quaternion.identity);
                             }
@@ -548,7 +548,7 @@ public class Envios : MonoBehaviour
                                 coll.gameObject.GetComponent<DisparoPlayer>().curacionamount = numerodemuniciones;
                             }
 
-                            for (int i = 0; i <= numerodemuniciones; i++)
+                            for (int i = 0; i < numerodemuniciones; i++)
                             {
                                 Instantiate(Curativa, transform.position, Quaternion.identity);
                             }
@@ -570,7 +570,7 @@ public class Envios : MonoBehaviour
                                 coll.gameObject.GetComponent<DisparoPlayer>().paintamount = numerodemuniciones;
                             }
 
-                            for (int i = 0; i <= numerodemuniciones; i++)
+                            for (int i = 0; i < numerodemuniciones; i++)
                             {
                                 Instantiate(Refuerzos, transform.position, Quaternion.identity);
                             }
@@ -590,7 +590,7 @@ public class Envios : MonoBehaviour
                                 coll.gameObject.GetComponent<DisparoPlayer>().multipleamount = numerodemuniciones;
                             }
 
-                            for (int i = 0; i <= numerodemuniciones; i++)
+                            for (int i = 0; i < numerodemuniciones; i++)
                             {
                                 Instantiate(Multiple, transform.position, Quaternion.identity);
                             }

@@ -80,7 +80,7 @@ public class EventosEnemigos : MonoBehaviour
             }
 
             // The Spanish list is indexed with a value drawn from the English list's size, so
-            // listaVoces2 needs at least listaVoces.Count - 1 clips. An idioma other than 0 or 1
+            // listaVoces2 needs at least listaVoces.Count clips. An idioma other than 0 or 1
             // plays nothing and leaves Hablamos set.
             if (savemanager.idioma == 1)
             {
@@ -147,9 +147,8 @@ public class EventosEnemigos : MonoBehaviour
         {
             Debug.Log("Eventoo");
             Hablamos = true;
-            // The integer max is exclusive and already reduced by one, so with 90 clips the index
-            // runs 0 to 88.
-            selecSource = Random.Range(0, listaVoces.Count - 1);
+            // The integer max is exclusive, so with 90 clips the index runs 0 to 89.
+            selecSource = Random.Range(0, listaVoces.Count);
             hablar = 0;
         }
     }

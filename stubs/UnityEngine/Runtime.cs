@@ -105,9 +105,10 @@ namespace UnityEngine
             return JsonSerializer.Serialize(obj, obj.GetType(), options);
         }
 
+        /// <summary>No text, as a missing line reads, gives null.</summary>
         public static T FromJson<T>(string json)
         {
-            return JsonSerializer.Deserialize<T>(json, options);
+            return string.IsNullOrEmpty(json) ? default(T) : JsonSerializer.Deserialize<T>(json, options);
         }
     }
 
