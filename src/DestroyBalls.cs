@@ -42,13 +42,11 @@ public class DestroyBalls : MonoBehaviour
         {
             if (esBellota == true)
             {
-                Vector3 pos = new Vector3(this.transform.position.x, this.transform.position.y, this.transform.position.z);
-                Instantiate(particulas, pos, Quaternion.identity);
+                Instantiate(particulas, this.transform.position, Quaternion.identity);
             }
             if (esBala == true)
             {
-                Vector3 pos = new Vector3(this.transform.position.x, this.transform.position.y, this.transform.position.z);
-                Instantiate(sonidoBala, pos, Quaternion.identity);
+                Instantiate(sonidoBala, this.transform.position, Quaternion.identity);
             }
                 scriptTurn.FuncionCorrutina();
                 Destroy(this.gameObject);

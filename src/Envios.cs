@@ -76,7 +76,7 @@ public class Envios : MonoBehaviour
                 if(coll.gameObject.GetComponent<DisparoPlayer>().turno){
                     // The joy sound is spawned before the switch, so it plays for every weapon
                     // type.
-                    Instantiate(sonidoAlegria, transform.position, Quaternion.Euler(0,0,0));
+                    Instantiate(sonidoAlegria, transform.position, Quaternion.identity);
                     // Case to weapon: 0 Granada, 1 Precision, 2 Rayo, 3 Veneno, 4 GranExpl, 5
                     // Sedante, 6 Misil, 7 RadioMisil, 8 Napal, 9 Curativa, 10 Refuerzos, 11
                     // Multiple.
@@ -350,7 +350,7 @@ public class Envios : MonoBehaviour
                 // Only the Player on its turn collects. Off-turn contact leaves the crate in
                 // place.
                 if(coll.gameObject.GetComponent<DisparoPlayer>().turno){
-                    Instantiate(sonidoAlegria, transform.position, Quaternion.Euler(0,0,0));
+                    Instantiate(sonidoAlegria, transform.position, Quaternion.identity);
                     switch (municion)
                     {
                         case 0:

@@ -8,7 +8,7 @@ public class LookAtCamara : MonoBehaviour {
 	public Transform camara;
 	// Use this for initialization
 	void Awake () {
-		camara = camara = GameObject.FindGameObjectWithTag("MainCamera").GetComponent<Transform>();
+		camara = GameObject.FindGameObjectWithTag("MainCamera").GetComponent<Transform>();
 	}
 	
 	// Update is called once per frame

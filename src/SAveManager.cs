@@ -113,12 +113,8 @@ public class SAveManager: MonoBehaviour
 
             using StreamReader file = File.OpenText(rutaarchivo);
             // The read order must match the write order in Guardar: progress first, names second.
-            objetoguardado save = JsonUtility.FromJson<objetoguardado>(file.ReadLine());
-            objt = save;
-            nombresguardado name = JsonUtility.FromJson<nombresguardado>(file.ReadLine());
-            names = name ?? new nombresguardado(name1, name2, name3, name4);
-
-            file.Close();
+            objt = JsonUtility.FromJson<objetoguardado>(file.ReadLine());
+            names = JsonUtility.FromJson<nombresguardado>(file.ReadLine()) ?? new nombresguardado(name1, name2, name3, name4);
 
 
 
